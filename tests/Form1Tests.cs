@@ -126,7 +126,7 @@ namespace Drawing.Tests
         [Fact]
         public void ColourEntrySetsTheColourOfTheNextSegment()
         {
-            ((ToolStripMenuItem)Item("Couleur", "Rouge")).PerformClick();
+            Item("Couleur", "Rouge").PerformClick();
             Stroke(MouseButtons.Left, new Point(20, 20), new Point(30, 20), new Point(60, 20));
 
             Assert.Equal(Color.Red.ToArgb(), Pixel(45, 20));
@@ -135,7 +135,7 @@ namespace Drawing.Tests
         [Fact]
         public void WidthEntrySetsThePenWidth()
         {
-            ((ToolStripMenuItem)Item("Épaisseur du trait", "50")).PerformClick();
+            Item("Épaisseur du trait", "50").PerformClick();
 
             Assert.Equal(50, form.pen.Width);
         }
@@ -187,7 +187,7 @@ namespace Drawing.Tests
             Stroke(MouseButtons.Left, new Point(20, 20), new Point(30, 20), new Point(60, 20));
             Assert.True(ScreenShows(Color.Black));
 
-            ((ToolStripMenuItem)Item("Tout effacer")).PerformClick();
+            Item("Tout effacer").PerformClick();
 
             Assert.True(SpinWait.SpinUntil(() => !ScreenShows(Color.Black), 5000));
         }
