@@ -57,6 +57,7 @@ namespace Drawing
             // Drawing goes straight to the panel's screen surface, so strokes are never stored:
             // any repaint, including the clear command, wipes them back to the white background.
             g = paintPanel.CreateGraphics();
+            paintPanel.Resize += new EventHandler(this.paintPanel_Resize);
         }
         private void paintPanel_MouseDown(object sender, MouseEventArgs e)
         {
@@ -64,6 +65,14 @@ namespace Drawing
             // one.
             if (e.Button == MouseButtons.Left)
                 old = e.Location;
+        }
+
+        private void paintPanel_Resize(object sender, EventArgs e)
+        {
+            // A Graphics keeps the size the panel had when it was made, so a grown panel needs a
+            // new one for strokes to reach the area it gained.
+            g.Dispose();
+            g = paintPanel.CreateGraphics();
         }
 
         private void paintPanel_MouseMove(object sender, MouseEventArgs e)

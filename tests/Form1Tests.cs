@@ -179,6 +179,19 @@ namespace Drawing.Tests
         }
 
         [Fact]
+        public void StrokeReachesTheAreaAGrownWindowGains()
+        {
+            form.g = screen;
+            form.ClientSize = new Size(400, 350);
+            form.Show();
+            Assert.True(SpinWait.SpinUntil(() => !ScreenShows(Color.Black), 5000));
+
+            Stroke(MouseButtons.Left, new Point(320, 300), new Point(330, 300), new Point(380, 300));
+
+            Assert.True(ScreenShows(Color.Black));
+        }
+
+        [Fact]
         public void ClearWipesEveryStroke()
         {
             form.g = screen;
