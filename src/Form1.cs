@@ -253,6 +253,11 @@ namespace Drawing
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                g.Dispose();
+                pen.Dispose();
+            }
             base.Dispose(disposing);
         }
 
