@@ -48,7 +48,7 @@ namespace Drawing
         /// typed minimum.
         /// </summary>
         public Pen pen = new Pen(Color.Black, 5);
-        private int A = 0;
+        private int firstMoveCount = 0;
         private System.ComponentModel.IContainer components = null;
 
         public Form1()
@@ -79,12 +79,12 @@ namespace Drawing
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Runs only on the first left-button move of the form's life, because A is never
-                // reset; every later stroke relies on MouseDown having set old.
-                if (A == 0) //Permet d'éviter l'apparition d'un trait lorsque l'on "Left_mouse_down"
+                // Runs only on the first left-button move of the form's life, because firstMoveCount
+                // is never reset; every later stroke relies on MouseDown having set old.
+                if (firstMoveCount == 0) //Permet d'éviter l'apparition d'un trait lorsque l'on "Left_mouse_down"
                 {
                     old = e.Location;
-                    A++;
+                    firstMoveCount++;
                 }
                 current = e.Location;
                 g.DrawLine(pen, old, current);
